@@ -240,6 +240,10 @@ public class Control_CorrectTwine : MonoBehaviour
         
     }
 
+    // The crop buttons, which take no arguments, pass the key and the inspector's display text.
+    public void CklicFORAGE() { CklicCrops("FORAGE", FORAGE_text); }
+    public void CklicSTRAW() { CklicCrops("STRAW", STRAW_text); }
+
     /// <summary>
     /// name_Weather is compared only with "Standard". Any other value takes the extreme-weather
     /// branch.
@@ -260,6 +264,10 @@ public class Control_CorrectTwine : MonoBehaviour
         }
         
     }
+
+    // The weather buttons, which take no arguments, pass the key and the inspector's display text.
+    public void CklicStandard() { CklicWeather("Standard", Standard_text); }
+    public void CklicExtreme() { CklicWeather("Extreme", Extreme_text); }
 
     /// <summary>
     /// Looks up the twine colour from brand, model, crop and weather. Each model has its own pair

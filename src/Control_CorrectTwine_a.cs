@@ -238,6 +238,10 @@ public class Control_CorrectTwine_a : MonoBehaviour
         }
     }
 
+    // The crop buttons, which take no arguments, pass the key and the inspector's display text.
+    public void CklicFORAGE() { CklicCrops("FORAGE", FORAGE_text); }
+    public void CklicSTRAW() { CklicCrops("STRAW", STRAW_text); }
+
     /// <summary>
     /// name_Weather is compared only to "Standard", and text_Weather is only shown in the
     /// breadcrumbs. This step starts no fade itself: TheResult starts the Lv5 to Lv6 fade, which is
@@ -258,6 +262,10 @@ public class Control_CorrectTwine_a : MonoBehaviour
             TheResult();
         }
     }
+
+    // The weather buttons, which take no arguments, pass the key and the inspector's display text.
+    public void CklicStandard() { CklicWeather("Standard", Standard_text); }
+    public void CklicExtreme() { CklicWeather("Extreme", Extreme_text); }
 
     /// <summary>
     /// Maps brand, model, crop and weather to one colour object, then fades Lv5 out and Lv6 in.
