@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Model button spawned by Control_CorrectTwine for the chosen brand. It forwards its model name
-/// back to that controller when pressed.
+/// Model button spawned by Control_CorrectTwine or Control_CorrectTwine_a for the chosen brand. It
+/// forwards its model name back to that controller when pressed.
 /// </summary>
 public class balerType_C : MonoBehaviour
 {
@@ -13,6 +13,7 @@ public class balerType_C : MonoBehaviour
     public string name_balerType;
 
     Control_CorrectTwine control_CorrectTwine;
+    Control_CorrectTwine_a control_CorrectTwine_a;
     GameObject ControlRoom;
 
     /// <summary>
@@ -24,6 +25,7 @@ public class balerType_C : MonoBehaviour
     {
         ControlRoom = GameObject.Find("ControlRoom_correctTwine");
         control_CorrectTwine = ControlRoom.GetComponent<Control_CorrectTwine>();
+        control_CorrectTwine_a = ControlRoom.GetComponent<Control_CorrectTwine_a>();
     }
 
     /// <summary>
@@ -32,6 +34,14 @@ public class balerType_C : MonoBehaviour
     /// </summary>
     public void button_()
     {
-        control_CorrectTwine.CklicbalerType(name_balerType);
+        // Only one of the two controllers is on the control room.
+        if (control_CorrectTwine != null)
+        {
+            control_CorrectTwine.CklicbalerType(name_balerType);
+        }
+        else
+        {
+            control_CorrectTwine_a.CklicbalerType(name_balerType);
+        }
     }
 }
