@@ -238,15 +238,28 @@ public static class Program
         return prefab;
     }
 
-    static bool IsButton(GameObject obj)
-    {
-        return obj != null && (Wired.ContainsKey(obj) || obj.GetComponent<Brand_C>() != null || obj.GetComponent<balerType_C>() != null);
-    }
-
-    static GameObject ButtonOf(Text label)
+    /// <summary>
+    /// What clicking the label's button does: a brand or model button's button_(), a scene button's
+    /// handler; null where the label is not on a button.
+    /// </summary>
+    static Action OnClick(Text label)
     {
         GameObject parent = label.transform.parent?.gameObject;
-        return IsButton(parent) ? parent : null;
+        if (parent == null)
+        {
+            return null;
+        }
+        Brand_C brand = parent.GetComponent<Brand_C>();
+        balerType_C model = parent.GetComponent<balerType_C>();
+        if (brand != null)
+        {
+            return brand.button_;
+        }
+        if (model != null)
+        {
+            return model.button_;
+        }
+        return Wired.GetValueOrDefault(parent);
     }
 
     /// <summary>
@@ -254,7 +267,7 @@ public static class Program
     /// </summary>
     public static string ScreenText()
     {
-        return string.Concat(Canvas.GetComponentsInChildren<Text>().Select(t => (ButtonOf(t) != null ? "[" + t.text + "]" : t.text) + "\n")) + "\n";
+        return string.Concat(Canvas.GetComponentsInChildren<Text>().Select(t => (OnClick(t) != null ? "[" + t.text + "]" : t.text) + "\n")) + "\n";
     }
 
     /// <summary>
@@ -263,26 +276,12 @@ public static class Program
     /// </summary>
     public static string Click(string label, int frames = FramesPerClick)
     {
-        GameObject button = Canvas.GetComponentsInChildren<Text>().Where(t => t.text == label).Select(ButtonOf).FirstOrDefault(b => b != null);
-        if (button == null)
+        Action onClick = Canvas.GetComponentsInChildren<Text>().Where(t => t.text == label).Select(OnClick).FirstOrDefault(a => a != null);
+        if (onClick == null)
         {
             return "No button \"" + label + "\" on screen.\n";
         }
-
-        Brand_C brand = button.GetComponent<Brand_C>();
-        balerType_C model = button.GetComponent<balerType_C>();
-        if (brand != null)
-        {
-            brand.button_();
-        }
-        else if (model != null)
-        {
-            model.button_();
-        }
-        else
-        {
-            Wired[button]();
-        }
+        onClick();
 
         for (int i = 0; i < frames; i++)
         {
