@@ -165,8 +165,8 @@ public class Control_CorrectTwine : MonoBehaviour
         {
             oan = true;
             Lv3.SetActive(true);
-            // The back button appears from the model step onward and is hidden again only when
-            // Back returns to the start screen.
+            // The back button appears from the model step onward and is hidden again when Back
+            // or FromTheBeginning returns to the start screen.
             Back_.SetActive(true);
             StartCoroutine(FadeCanvasGroup(Lv2Alpha, Lv2Alpha.alpha, 0f, lerpTime_Out, Lv2));
             StartCoroutine(FadeCanvasGroup(Lv3Alpha, Lv3Alpha.alpha, 1, lerpTime_in));
@@ -1713,6 +1713,7 @@ public class Control_CorrectTwine : MonoBehaviour
             Lv4.SetActive(false);
             Lv5.SetActive(false);
             Lv6.SetActive(false);
+            Back_.SetActive(false);
             Lv2Alpha.alpha = 0;
             Lv3Alpha.alpha = 0;
             Lv4Alpha.alpha = 0;

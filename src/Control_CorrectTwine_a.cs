@@ -155,8 +155,8 @@ public class Control_CorrectTwine_a : MonoBehaviour
 
     /// <summary>
     /// Called by a brand button with the index and name set in loadBrand, and ignored while a
-    /// transition runs. Back_ is shown from this level onward and hidden again only when Back
-    /// returns to Lv1.
+    /// transition runs. Back_ is shown from this level onward and hidden again when Back or
+    /// FromTheBeginning returns to Lv1.
     /// </summary>
     public void CklicBrand(int id, string name_Brand)
     {
@@ -1854,6 +1854,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
             Lv4.SetActive(false);
             Lv5.SetActive(false);
             Lv6.SetActive(false);
+            Back_.SetActive(false);
 
             Lv2Alpha.alpha = 0;
             Lv3Alpha.alpha = 0;
