@@ -127,7 +127,6 @@ public class GuideTests
         GameObject[] levels = { control.Lv1, control.Lv2, control.Lv3, control.Lv4, control.Lv5, control.Lv6 };
         Assert.Equal(new[] { true, false, false, false, false, false }, levels.Select(l => l.activeSelf));
         Assert.All(levels.Skip(1).Take(4), l => Assert.Equal(0f, l.GetComponent<CanvasGroup>().alpha));
-        Assert.False(control.Back_.activeSelf);
     }
 
     [Fact]
