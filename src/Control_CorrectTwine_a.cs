@@ -141,7 +141,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
         {
             // ButtonBrand needs a Text in its children and a Brand_C component. If either is
             // missing, GetComponent returns null and the assignment below throws.
-            GameObject obj = Instantiate(ButtonBrand) as GameObject;
+            GameObject obj = Instantiate(ButtonBrand);
             obj.transform.SetParent(PanelBrand.transform, false);
 
             Text t = obj.GetComponentInChildren<Text>();
@@ -191,7 +191,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
                         // ButtonBalerType needs a Text child and a balerType_C component. The
                         // label and the stored name are the same string, and TheResult compares
                         // that string to its model literals.
-                        GameObject obj = Instantiate(ButtonBalerType) as GameObject;
+                        GameObject obj = Instantiate(ButtonBalerType);
                         obj.transform.SetParent(PanelBalerType.transform, false);
 
                         Text t = obj.GetComponentInChildren<Text>();
@@ -234,7 +234,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
             CropsT = text_Crops;
             Lv5.SetActive(true);
             StartCoroutine(FadeCanvasGroup(Lv4Alpha, Lv4Alpha.alpha, 0, lerpTime_Out, Lv4));
-            StartCoroutine(FadeCanvasGroup(Lv5Alpha, Lv5Alpha.alpha, 1, lerpTime_in, null)); ;
+            StartCoroutine(FadeCanvasGroup(Lv5Alpha, Lv5Alpha.alpha, 1, lerpTime_in, null));
         }
     }
 
@@ -1877,13 +1877,11 @@ public class Control_CorrectTwine_a : MonoBehaviour
     public IEnumerator FadeCanvasGroup(CanvasGroup cg, float start, float end, float lerpTime = 1, GameObject SetActiveOff = null)
     {
         float _timeStartedLerping   = Time.time;
-        float timeSinceStarted      = Time.time - _timeStartedLerping;
-        float percentageComplete    = timeSinceStarted / lerpTime;
 
         while (true)
         {
-            timeSinceStarted            = Time.time - _timeStartedLerping;
-            percentageComplete          = timeSinceStarted / lerpTime;
+            float timeSinceStarted      = Time.time - _timeStartedLerping;
+            float percentageComplete    = timeSinceStarted / lerpTime;
             float currentValue          = Mathf.Lerp(start, end, percentageComplete);
 
             cg.alpha = currentValue;
