@@ -79,7 +79,7 @@ public class Control_CorrectTwine : MonoBehaviour
     /// Busy flag for screen transitions. Every handler sets it and ignores clicks while it is true.
     /// It is cleared only when a fade that was given an object to deactivate finishes.
     /// </summary>
-    bool oan;
+    bool busy;
 
     [System.Serializable]
     public class Brand
@@ -89,8 +89,8 @@ public class Control_CorrectTwine : MonoBehaviour
     }
 
     /// <summary>
-    /// The fade-out is shorter than the fade-in. Because of that, oan clears, and input is accepted
-    /// again, about 0.1 s before the new panel reaches full opacity.
+    /// The fade-out is shorter than the fade-in. Because of that, busy clears, and input is
+    /// accepted again, about 0.1 s before the new panel reaches full opacity.
     /// </summary>
     public float lerpTime_in = 0.5f;
     public float lerpTime_Out = 0.4f;
@@ -116,7 +116,7 @@ public class Control_CorrectTwine : MonoBehaviour
     }
 
     /// <summary>
-    /// Start button on Lv1. The fade-out of Lv1 is the one that clears oan afterwards, so setting
+    /// Start button on Lv1. The fade-out of Lv1 is the one that clears busy afterwards, so setting
     /// the flag last still blocks clicks during the transition.
     /// </summary>
     public void startB()
@@ -126,7 +126,7 @@ public class Control_CorrectTwine : MonoBehaviour
         StartCoroutine(FadeCanvasGroup(Lv2Alpha, Lv2Alpha.alpha, 1, lerpTime_in));
         // Brand buttons are rebuilt every time the app is entered from the start screen.
         loadBrand();
-        oan = true;
+        busy = true;
     }
 
     /// <summary>
@@ -161,9 +161,9 @@ public class Control_CorrectTwine : MonoBehaviour
     /// </summary>
     public void CklicBrand(int id, string name_Brand )
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Lv3.SetActive(true);
             // The back button appears from the model step onward and is hidden again when Back
             // or FromTheBeginning returns to the start screen.
@@ -211,9 +211,9 @@ public class Control_CorrectTwine : MonoBehaviour
     /// </summary>
     public void CklicbalerType(string name_balerType)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             balerType = name_balerType;
             Lv4.SetActive(true);
             StartCoroutine(FadeCanvasGroup(Lv3Alpha, Lv3Alpha.alpha, 0f, lerpTime_Out, Lv3));
@@ -228,9 +228,9 @@ public class Control_CorrectTwine : MonoBehaviour
     /// </summary>
     public void CklicCrops(string name_Crops, string text_Crops)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Crops = name_Crops;
             CropsT = text_Crops;
             Lv5.SetActive(true);
@@ -250,9 +250,9 @@ public class Control_CorrectTwine : MonoBehaviour
     /// </summary>
     public void CklicWeather(string name_Weather, string text_Weather)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Weather = name_Weather;
             WeatherT = text_Weather;
             // Hides every child of Lv6 except the last three before TheResult turns one colour on.
@@ -1653,13 +1653,13 @@ public class Control_CorrectTwine : MonoBehaviour
     /// <summary>
     /// Goes back one step. The checks run from the deepest level down, and each level is
     /// deactivated only after its fade-out, so the first active level found is the one being shown.
-    /// The oan guard prevents this from running while both panels are still active mid-fade.
+    /// The busy guard prevents this from running while both panels are still active mid-fade.
     /// </summary>
     public void Back()
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             if (Lv6.activeSelf)
             {
                 Lv5.SetActive(true);
@@ -1700,13 +1700,13 @@ public class Control_CorrectTwine : MonoBehaviour
     /// <summary>
     /// Jumps back to the start screen from any step. The alphas of Lv2 to Lv5 are reset to zero, so
     /// their next fade-in starts from transparent. Lv6 is faded from its current alpha, and that
-    /// fade clears oan when it ends.
+    /// fade clears busy when it ends.
     /// </summary>
     public void FromTheBeginning()
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Lv1.SetActive(true);
             Lv2.SetActive(false);
             Lv3.SetActive(false);
@@ -1727,8 +1727,8 @@ public class Control_CorrectTwine : MonoBehaviour
     /// <summary>
     /// Time-based alpha fade. Mathf.Lerp clamps t to 0..1, so overshooting the last step still
     /// lands exactly on end. For example, with start 1, end 0 and lerpTime 0.4, alpha is 0.5 after
-    /// 0.2 s. The object passed as SetActiveOff is deactivated at the end and also releases oan, so
-    /// each transition must pass it to exactly one of its fades.
+    /// 0.2 s. The object passed as SetActiveOff is deactivated at the end and also releases busy,
+    /// so each transition must pass it to exactly one of its fades.
     /// </summary>
     public IEnumerator FadeCanvasGroup(CanvasGroup cg, float start, float end, float lerpTime = 1f, GameObject SetActiveOff = null)
     {
@@ -1754,7 +1754,7 @@ public class Control_CorrectTwine : MonoBehaviour
         if (SetActiveOff != null)
         {
             SetActiveOff.SetActive(false);
-            oan = false;
+            busy = false;
         }
     }
 

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Drives the six-level twine guide. Each handler fades the current level out and the next one in:
 /// startB goes from Lv1 to Lv2, a brand from Lv2 to Lv3, a model from Lv3 to Lv4, a crop from Lv4
-/// to Lv5, and a weather choice from Lv5 to Lv6. While a transition runs, oan blocks further
+/// to Lv5, and a weather choice from Lv5 to Lv6. While a transition runs, busy blocks further
 /// clicks.
 /// </summary>
 public class Control_CorrectTwine_a : MonoBehaviour
@@ -70,7 +70,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// True while a level transition is in progress; the click handlers return without acting while
     /// it is set. Only FadeCanvasGroup clears it.
     /// </summary>
-    private  bool          oan;
+    private  bool          busy;
 
     /// <summary>
     /// Inspector data for one brand. name must match a case label in TheResult exactly, and each
@@ -123,9 +123,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
         loadBrand();
         // Set after the fades are started. The first step of each coroutine runs inside
         // StartCoroutine, but with a positive lerpTime that step cannot finish the fade, so
-        // nothing clears oan before this line. Unlike the other handlers, this one does not test
-        // oan first.
-        oan = true;
+        // nothing clears busy before this line. Unlike the other handlers, this one does not test
+        // busy first.
+        busy = true;
     }
 
     /// <summary>
@@ -160,9 +160,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// </summary>
     public void CklicBrand(int id, string name_Brand)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Lv3.SetActive(true);
             Back_.SetActive(true);
             StartCoroutine(FadeCanvasGroup(Lv2Alpha, Lv2Alpha.alpha, 0, lerpTime_Out, Lv2));
@@ -211,9 +211,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// </summary>
     public void CklicbalerType(string name_balerType)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             balerType = name_balerType;
             Lv4.SetActive(true);
             StartCoroutine(FadeCanvasGroup(Lv3Alpha, Lv3Alpha.alpha, 0, lerpTime_Out, Lv3));
@@ -227,9 +227,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// </summary>
     public void CklicCrops(string name_Crops, string text_Crops)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Crops  = name_Crops;
             CropsT = text_Crops;
             Lv5.SetActive(true);
@@ -245,13 +245,13 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// <summary>
     /// name_Weather is compared only to "Standard", and text_Weather is only shown in the
     /// breadcrumbs. This step starts no fade itself: TheResult starts the Lv5 to Lv6 fade, which is
-    /// the one that clears oan.
+    /// the one that clears busy.
     /// </summary>
     public void CklicWeather(string name_Weather, string text_Weather)
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Weather  = name_Weather;
             WeatherT = text_Weather;
 
@@ -1790,14 +1790,14 @@ public class Control_CorrectTwine_a : MonoBehaviour
 
     /// <summary>
     /// Steps back one level from the deepest active one. This relies on only one level being active
-    /// while oan is clear. That holds because each forward step deactivates the level it leaves
+    /// while busy is clear. That holds because each forward step deactivates the level it leaves
     /// when its fade-out ends.
     /// </summary>
     public void Back()
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             if (Lv6.activeSelf)
             {
                 Lv5.SetActive(true);
@@ -1844,9 +1844,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// </summary>
     public void FromTheBeginning()
     {
-        if (oan == false)
+        if (busy == false)
         {
-            oan = true;
+            busy = true;
             Lv1.SetActive(true);
 
             Lv2.SetActive(false);
@@ -1861,7 +1861,7 @@ public class Control_CorrectTwine_a : MonoBehaviour
             Lv4Alpha.alpha = 0;
             Lv5Alpha.alpha = 0;
             // Lv6 is already inactive, but the coroutine runs on this component, not on Lv6, so it
-            // still completes. It brings Lv6's alpha to 0 and is the fade that clears oan after
+            // still completes. It brings Lv6's alpha to 0 and is the fade that clears busy after
             // lerpTime_Out.
             StartCoroutine(FadeCanvasGroup(Lv6Alpha, Lv6Alpha.alpha, 0, lerpTime_Out, Lv6));
             StartCoroutine(FadeCanvasGroup(Lv1Alpha, Lv1Alpha.alpha, 1, lerpTime_in, null));
@@ -1899,12 +1899,12 @@ public class Control_CorrectTwine_a : MonoBehaviour
         if (SetActiveOff != null)
         {
             SetActiveOff.SetActive(false);
-            // This is the only place oan is cleared, and only for a fade that was given a panel to
+            // This is the only place busy is cleared, and only for a fade that was given a panel to
             // switch off. Every transition must start exactly one fade with a non-null
-            // SetActiveOff, or the handlers that test oan keep ignoring input. With the defaults,
+            // SetActiveOff, or the handlers that test busy keep ignoring input. With the defaults,
             // input unlocks after lerpTime_Out (0.4 s), which is 0.1 s before the 0.5 s fade-in
             // ends.
-            oan = false;
+            busy = false;
         }
     }
 

@@ -29,7 +29,7 @@ public class balerType_C : MonoBehaviour
     }
 
     /// <summary>
-    /// Wired to the button's click event in the prefab. It does nothing while the controller's oan
+    /// Wired to the button's click event in the prefab. It does nothing while the controller's busy
     /// flag is set.
     /// </summary>
     public void button_()
