@@ -1620,12 +1620,12 @@ public class Control_CorrectTwine : MonoBehaviour
     /// Removes all children of the given object. Destroy only marks them, so childCount and
     /// GetChild(i) stay stable while the loop runs.
     /// </summary>
-    void DestroyEverything(GameObject parnt_)
+    void DestroyEverything(GameObject parent_)
     {
-        var count = parnt_.transform.childCount;
+        var count = parent_.transform.childCount;
         for (int i = 0; i < count; i++)
         {
-            Destroy(parnt_.transform.GetChild(i).gameObject);
+            Destroy(parent_.transform.GetChild(i).gameObject);
         }
     }
 
@@ -1634,18 +1634,18 @@ public class Control_CorrectTwine : MonoBehaviour
     /// 8 are turned off and 9, 10 and 11 are left as they are. With fewer than three children, all
     /// of them are left active.
     /// </summary>
-    void noSetActive(GameObject parnt_)
+    void noSetActive(GameObject parent_)
     {
-        var count = parnt_.transform.childCount;
-        var num1 = count - 3;
-        var num2 = count - 2;
-        var num3 = count - 1;
+        var count = parent_.transform.childCount;
+        var thirdLast = count - 3;
+        var secondLast = count - 2;
+        var last = count - 1;
 
         for (int i = 0; i < count; i++)
         {
-            if (i != num1 && i != num2 && i != num3)
+            if (i != thirdLast && i != secondLast && i != last)
             {
-                parnt_.transform.GetChild(i).gameObject.SetActive(false);
+                parent_.transform.GetChild(i).gameObject.SetActive(false);
             }
         }
     }
@@ -1762,9 +1762,9 @@ public class Control_CorrectTwine : MonoBehaviour
     /// true reloads the scene by name, which must be in the build list. false quits, which has no
     /// effect in the editor.
     /// </summary>
-    public void QuitApp(bool bake)
+    public void QuitApp(bool backToTools)
     {
-        if (bake == true)
+        if (backToTools == true)
         {
             SceneManager.LoadScene("Norvevel Tools");
         }

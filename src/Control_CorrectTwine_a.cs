@@ -169,16 +169,16 @@ public class Control_CorrectTwine_a : MonoBehaviour
             StartCoroutine(FadeCanvasGroup(Lv3Alpha, Lv3Alpha.alpha, 1, lerpTime_in, null));
 
             BrandName = name_Brand;
-            // Brt[1] is the second active Text under Lv3 in hierarchy order. That slot must be the
-            // brand title, and Lv3 needs at least two active Text components.
-            Text[] Brt = Lv3.GetComponentsInChildren<Text>();
+            // name_Breadcrumbs[1] is the second active Text under Lv3 in hierarchy order. That slot
+            // must be the brand title, and Lv3 needs at least two active Text components.
+            Text[] name_Breadcrumbs = Lv3.GetComponentsInChildren<Text>();
 
             // The old model buttons are removed at the end of the frame, as in loadBrand.
             DestroyEverything(PanelBalerType);
 
             print(name_Brand);
 
-            Brt[1].text = BrandName;
+            name_Breadcrumbs[1].text = BrandName;
 
             // Only brand[id] is used. An id outside the array builds no model buttons, but
             // BrandName is still set.
@@ -1751,39 +1751,39 @@ public class Control_CorrectTwine_a : MonoBehaviour
     }
 
 
-    private void DestroyEverything(GameObject parnt_)
+    private void DestroyEverything(GameObject parent_)
     {
-        int childs = parnt_.transform.childCount;
+        int childs = parent_.transform.childCount;
         // The count is read once and children are fetched by index. This works because
         // Object.Destroy defers removal to the end of the frame, so the indices do not shift
         // during the loop. An immediate destroy would move later children down and skip every
         // other one. Buttons instantiated in the same frame sit after the old ones until the frame
         // ends.
         for (int i = 0; i < childs; i++)
-            GameObject.Destroy(parnt_.transform.GetChild(i).gameObject);
+            GameObject.Destroy(parent_.transform.GetChild(i).gameObject);
     }
 
     /// <summary>
     /// Hides every child of the given parent except the last three, whose active state is left
     /// unchanged. Reordering children in the hierarchy changes which ones survive.
     /// </summary>
-    private void noSetActive(GameObject parnt_)
+    private void noSetActive(GameObject parent_)
     {
-        int childs = parnt_.transform.childCount;
+        int childs = parent_.transform.childCount;
 
         // The last three children in sibling order are always kept, and every other child is
         // switched off. Example: with 10 children, indices 7, 8 and 9 are left as they are and 0
         // to 6 are hidden. With three or fewer children nothing is hidden, because the excluded
         // indices cover all of them or fall below zero.
-        int noSetActive1 = childs - 3;
-        int noSetActive2 = childs - 2;
-        int noSetActive3 = childs - 1;
+        int thirdLast = childs - 3;
+        int secondLast = childs - 2;
+        int last = childs - 1;
 
         for (int i = 0; i < childs; i++)
         {
-            if(i != noSetActive1 && i != noSetActive2 && i != noSetActive3)
+            if(i != thirdLast && i != secondLast && i != last)
             {
-                parnt_.transform.GetChild(i).gameObject.SetActive(false);
+                parent_.transform.GetChild(i).gameObject.SetActive(false);
             }
         }
     }
@@ -1912,9 +1912,9 @@ public class Control_CorrectTwine_a : MonoBehaviour
     /// true loads the "Norvevel Tools" scene, which must be in the build's scene list. false quits
     /// the application; Unity ignores that call in the editor.
     /// </summary>
-    public void QuitApp(bool bake)
+    public void QuitApp(bool backToTools)
     {
-        if (bake == true)
+        if (backToTools == true)
         {
             SceneManager.LoadScene("Norvevel Tools");
         }
